@@ -716,12 +716,11 @@ public class GameController : MonoBehaviour{
 			while(m_RunsIncrementTime < loopLlimit) {
 				m_RunsIncrementTime++;
 				m_TempRuns = m_TempRuns + incrementVal;
-				m_FinalPerDolCntTxt.Text = "x  "+(PersistantGoldCount+m_TempRuns);
+				m_FinalPerDolCntTxt.Text = "x  "+(PersistantGoldCount-m_CurrentChickenCount+m_TempRuns);
 				yield return new WaitForSeconds(0.2f);
 			}
 
 			finAnimation.GetInstance.setAnimationID(0);
-			PersistantGoldCount = PersistantGoldCount+m_CurrentChickenCount;
 			m_FinalPerDolCntTxt.Text = "x  "+PersistantGoldCount;
 
 		} 

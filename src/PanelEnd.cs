@@ -134,7 +134,7 @@ public class PanelEnd : MonoBehaviour {
 				
 				UIButton pBtn = pBtnTransform.gameObject.GetComponent<UIButton>();
 				pBtn.scriptWithMethodToInvoke = this;
-				pBtn.methodToInvoke = "OnSelectFbPost";
+				pBtn.methodToInvoke = "AndroidFaceBookLogin";
 				pBtn.soundOnClick = m_UIAudioContRef.BtnClickSound;
 				
 				Transform pHighScoreTxtTransform = pHighScorePanel.transform.FindChild("HSTxt");
