@@ -48,7 +48,7 @@ static class Program
 			if(button == null) { Console.WriteLine("no button " + arg + " in view"); break; }
 			try { button.Tap(); }
 			catch(Exception e) { Engine.Report(e); }
-			Engine.Frame();
+			Engine.Run(0.1f);
 			break;
 		case "tilt":
 			if(float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out number)) Input.acceleration = new Vector3(number, 0, 0);
