@@ -35,6 +35,7 @@ sealed class Play : IDisposable
 		Play play = new Play("Splash", saved, scores);
 		play.Do("wait 2.5", "tap BtnPlay", "tap " + world + "/BtnWorld", "wait 0.2");
 		GC.StopCoroutine("StartEggLaying");
+		Assert.Empty(Engine.Find(typeof(EggBase)));	// with Random seeded so, the hen's first try laid nothing
 		return play;
 	}
 

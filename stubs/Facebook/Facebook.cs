@@ -39,11 +39,6 @@ public static class FacebookAndroid {
 	}
 
 	public static void reauthorizeWithPublishPermissions(string[] permissions, FacebookSessionDefaultAudience audience) {
-		if(!m_SessionOpen) {
-			Debug.Log("Facebook: reauthorize failed, no session");
-			FacebookManager.RaiseReauthorizationFailed("no session");
-			return;
-		}
 		foreach(string p in permissions) {
 			if(!m_Permissions.Contains(p))
 				m_Permissions.Add(p);
@@ -69,7 +64,7 @@ public static class FacebookAndroid {
 
 public static class FacebookManager {
 
-	// loginFailedEvent and dialogFailedEvent are never raised here (login and dialogs do not fail): no warning.
+	// The failure events are never raised here (sign-in and dialogs do not fail): no warning.
 #pragma warning disable 414
 	public static event Action sessionOpenedEvent;
 	public static event Action<string> loginFailedEvent;
@@ -98,11 +93,6 @@ public static class FacebookManager {
 			reauthorizationSucceededEvent();
 	}
 
-	internal static void RaiseReauthorizationFailed(string error) {
-		if(reauthorizationFailedEvent != null)
-			reauthorizationFailedEvent(error);
-	}
-
 	internal static void RaiseDialogCompletedWithUrl(string url) {
 		if(dialogCompletedWithUrlEvent != null)
 			dialogCompletedWithUrlEvent(url);
@@ -115,12 +105,13 @@ public class Facebook {
 
 	private const string MyId = "1";
 
-	// Answers "me" with {"id", "name"} and "/<app id>/scores" with {"data": [{"user": {"id", "name"}, "score"}]}.
+	// Answers "me" with {"id", "name"}, and the app's scores ("/<app id>/scores") with
+	// {"data": [{"user": {"id", "name"}, "score"}]}.
 	public void graphRequest(string path, Action<string, object> completionHandler) {
 		if(path == "me") {
 			Debug.Log("Facebook: graph me, answered id " + MyId + " " + Environment.UserName);
 			completionHandler(null, new Dictionary<string, object>() { { "id", MyId }, { "name", Environment.UserName } });
-		} else if(path.EndsWith("/scores")) {
+		} else {
 			List<string[]> rows = ReadScores();
 			rows.Sort((a, b) => ParseScore(b[2]).CompareTo(ParseScore(a[2])));
 			List<object> data = new List<object>();
@@ -130,9 +121,6 @@ public class Facebook {
 			}
 			Debug.Log("Facebook: graph " + path + ", answered " + data.Count + " scores");
 			completionHandler(null, new Dictionary<string, object>() { { "data", data } });
-		} else {
-			Debug.Log("Facebook: graph " + path + " failed, unknown path");
-			completionHandler("unknown path " + path, null);
 		}
 	}
 

@@ -2,6 +2,7 @@
 // earned only through EarnTapPoints (a test's call). Each call prints one line of what it did.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 public enum TapjoyViewType {
@@ -96,25 +97,9 @@ public static class TapjoyPlugin {
 
 	// Host-facing: forget the handlers, the shown ad and the balance.
 	internal static void Reset() {
-		connectCallSucceeded = null;
-		connectCallFailed = null;
-		getTapPointsSucceeded = null;
-		getTapPointsFailed = null;
-		spendTapPointsSucceeded = null;
-		spendTapPointsFailed = null;
-		awardTapPointsSucceeded = null;
-		awardTapPointsFailed = null;
-		tapPointsEarned = null;
-		getFullScreenAdSucceeded = null;
-		getFullScreenAdFailed = null;
-		getDisplayAdSucceeded = null;
-		getDisplayAdFailed = null;
-		videoAdStarted = null;
-		videoAdFailed = null;
-		videoAdCompleted = null;
-		viewOpened = null;
-		viewClosed = null;
-		showOffersFailed = null;
+		foreach(FieldInfo handlers in typeof(TapjoyPlugin).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			if(typeof(Delegate).IsAssignableFrom(handlers.FieldType))
+				handlers.SetValue(null, null);
 		DisplayAdShown = false;
 		m_TapPoints = 0;
 	}

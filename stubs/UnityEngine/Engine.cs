@@ -24,6 +24,7 @@ namespace UnityEngine
 		static bool s_Building;
 		static int s_Frame, s_Step;
 		static float s_FixedTime;
+		static double s_Time;
 		internal static int errors;
 
 		public static bool QuitRequested { get; internal set; }
@@ -41,7 +42,7 @@ namespace UnityEngine
 		{
 			foreach(GameObject go in s_Objects) go.m_Destroyed = true;
 			s_Objects.Clear(); s_Scenes.Clear(); s_Coroutines.Clear(); s_Invokes.Clear(); s_ToDestroy.Clear(); s_Contacts.Clear();
-			s_PendingLevel = null; s_Frame = s_Step = 0; s_FixedTime = 0; errors = 0;
+			s_PendingLevel = null; s_Frame = s_Step = 0; s_FixedTime = 0; s_Time = 0; errors = 0;
 			QuitRequested = false;
 			Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0; Time.timeScale = 1;
 			Input.acceleration = Vector3.zero; Input.touchCount = 0; Input.s_Down.Clear();
@@ -92,7 +93,8 @@ namespace UnityEngine
 			}
 
 			Time.deltaTime = Time.timeScale / 60;
-			Time.time += Time.deltaTime;
+			s_Time += Time.timeScale / 60.0;
+			Time.time = (float)s_Time;
 			Each("Update");
 			RunCoroutines(false);
 			RunInvokes();
@@ -320,11 +322,14 @@ namespace UnityEngine
 				if(!Alive(co.m_Owner)) { co.m_Stopped = true; continue; }
 				bool due = fixedStep
 					? co.m_Wait is WaitForFixedUpdate && co.m_Step < s_Step
-					: !(co.m_Wait is WaitForFixedUpdate) && co.m_Frame < s_Frame && (!(co.m_Wait is WaitForSeconds) || Time.time >= co.m_Until);
+					: !(co.m_Wait is WaitForFixedUpdate) && co.m_Frame < s_Frame && (!(co.m_Wait is WaitForSeconds) || Due(co.m_Until));
 				if(due) Step(co);
 			}
 			s_Coroutines.RemoveAll(co => co.m_Stopped);
 		}
+
+		// Waits end on the frame that reaches their time, float rounding aside.
+		static bool Due(float time) { return Time.time >= time - 0.0001f; }
 
 		internal static void StopCoroutines(MonoBehaviour owner, string name)
 		{
@@ -343,7 +348,7 @@ namespace UnityEngine
 		{
 			foreach(Invocation i in s_Invokes.ToArray())
 			{
-				if(!s_Invokes.Contains(i) || i.frame >= s_Frame || Time.time < i.due) continue;
+				if(!s_Invokes.Contains(i) || i.frame >= s_Frame || !Due(i.due)) continue;
 				if(i.rate > 0) { i.due += i.rate; i.frame = s_Frame; }
 				else s_Invokes.Remove(i);
 				if(Alive(i.owner)) Call(i.owner, i.method);

@@ -40,7 +40,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return (Transform)m_Components[0]; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public bool activeSelf { get { return m_Active; } }
 		public bool activeInHierarchy { get { return m_Active && (ReferenceEquals(transform.m_Parent, null) || transform.m_Parent.gameObject.activeInHierarchy); } }
 		internal bool InScene { get { return !m_Destroyed && !transform.root.gameObject.m_Asset; } }
 
