@@ -126,8 +126,7 @@ namespace UnityEngine
 			foreach(GameObject go in s_Objects)
 			{
 				if(!go.InScene || !go.activeInHierarchy) continue;
-				if(type == typeof(GameObject)) found.Add(go);
-				else foreach(Component c in go.m_Components)
+				foreach(Component c in go.m_Components)
 					if(type.IsInstanceOfType(c)) found.Add(c);
 			}
 			return found.ToArray();
