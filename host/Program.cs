@@ -44,10 +44,19 @@ static class Program
 			else Console.WriteLine("wait takes seconds");
 			break;
 		case "tap":
-			UIButton button = FindButton(arg);
+			UIButton button = FindInView<UIButton>(arg);
 			if(button == null) { Console.WriteLine("no button " + arg + " in view"); break; }
 			try { button.Tap(); }
 			catch(Exception e) { Engine.Report(e); }
+			Engine.Run(0.1f);
+			break;
+		case "swipe":
+			int space = arg.LastIndexOf(' ');
+			if(space < 0 || !float.TryParse(arg.Substring(space + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+			{ Console.WriteLine("swipe takes a name and a position"); break; }
+			UIScrollList list = FindInView<UIScrollList>(arg.Substring(0, space).Trim());
+			if(list == null) { Console.WriteLine("no list " + arg.Substring(0, space).Trim() + " in view"); break; }
+			list.ScrollListTo(number);
 			Engine.Run(0.1f);
 			break;
 		case "tilt":
@@ -72,7 +81,7 @@ static class Program
 			Engine.Quit();
 			return false;
 		default:
-			Console.WriteLine("commands: wait S, tap NAME, tilt X, key NAME, background, foreground, show, quit");
+			Console.WriteLine("commands: wait S, tap NAME, swipe NAME P, tilt X, key NAME, background, foreground, show, quit");
 			break;
 		}
 		if(!Engine.QuitRequested) return true;
@@ -95,16 +104,16 @@ static class Program
 		return Math.Abs(p.x) <= Screen.width / 2f / unit + 0.5f && Math.Abs(p.y) <= Screen.height / 2f / unit + 0.5f;
 	}
 
-	// NAME, or a path Parent/Child of direct parents, names taken without "(Clone)".
-	static UIButton FindButton(string path)
+	// The control in view named NAME, or by a path Parent/Child of direct parents, names taken without "(Clone)".
+	static T FindInView<T>(string path) where T : Component
 	{
 		string[] names = path.Split('/');
-		foreach(UIButton button in Engine.Find(typeof(UIButton)))
+		foreach(T control in Engine.Find(typeof(T)))
 		{
-			Transform t = button.transform;
+			Transform t = control.transform;
 			int i = names.Length - 1;
 			while(i >= 0 && t != null && Plain(t.name) == names[i]) { t = t.parent; i--; }
-			if(i < 0 && InView(button)) return button;
+			if(i < 0 && InView(control)) return control;
 		}
 		return null;
 	}
@@ -121,10 +130,26 @@ static class Program
 		foreach(GUIText gui in Engine.Find(typeof(GUIText)))
 			text.Append("gui " + Plain(gui.name) + ": " + gui.text + " " + gui.material.color + "\n");
 		foreach(MeshRenderer mesh in Engine.Find(typeof(MeshRenderer)))
-			if(mesh.enabled) text.Append("mesh " + Plain(mesh.name) + " " + mesh.transform.position + "\n");
+			if(mesh.enabled) text.Append("mesh " + Plain(mesh.name) + " " + mesh.transform.position + Frames(mesh) + "\n");
 		foreach(AudioSource audio in Engine.Find(typeof(AudioSource)))
 			if(audio.isPlaying) text.Append("audio " + Plain(audio.name) + " pitch " + audio.pitch + (audio.mute ? " muted" : "") + "\n");
 		text.Append(TapjoyPlugin.DisplayAdShown ? "ad shown\n" : "ad hidden\n");
+		return text.ToString();
+	}
+
+	// What a sprite shows: the uv of the first corner of each quad of its mesh (its frame of the sprite sheet),
+	// and its material's alpha where that is below 1.
+	static string Frames(MeshRenderer mesh)
+	{
+		StringBuilder text = new StringBuilder();
+		MeshFilter filter = mesh.GetComponent<MeshFilter>();
+		Vector2[] uv = filter != null ? filter.mesh.uv : null;
+		if(uv != null && uv.Length > 0)
+		{
+			text.Append(" uv");
+			for(int i = 0; i < uv.Length; i += 4) text.AppendFormat(" ({0:0.####}, {1:0.####})", uv[i].x, uv[i].y);
+		}
+		if(mesh.material != null && mesh.material.color.a < 1f) text.AppendFormat(" alpha {0:0.###}", mesh.material.color.a);
 		return text.ToString();
 	}
 }

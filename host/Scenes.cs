@@ -1,5 +1,6 @@
-// The host's part of Unity's scenes: the seven scenes of shared/SCENES.md and their prefabs, built in code
-// (there are no scene files); the art is a blank white material. Screen 800x480, 48 pixels a unit, camera at 0.
+// The host's part of Unity's scenes: the seven scenes (Splash, Menu, Game1 to Game3, End, Test) and their prefabs,
+// built in code (there are no scene files); the art is a blank white material. Screen 800x480, 48 pixels a unit,
+// camera at 0.
 using System;
 using UnityEngine;
 

@@ -1,4 +1,6 @@
-// One short test for each job of shared/JOBS.md, through the game as host/ starts it and the typed commands.
+// One short test for each job that the game offers (start, play, game, tutorial, pause, umbrella and bucket, end,
+// boosts, settings, back, quit, saved data, leaderboard, share, ads and offers, debug texts), through the game as
+// host/ starts it and the typed commands.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,8 +38,7 @@ public class JobTests
 		using(Play play = new Play())
 		{
 			Material logo = Named<LogoAnimation>("CompanyLogo").renderer.material;
-			play.Do("wait 0.25");
-			Assert.InRange(logo.color.a, 0.3f, 0.7f);
+			Assert.Contains("mesh CompanyLogo (0.0, 0.0, 0.0) uv (0, 0) alpha 0.5", play.Do("wait 0.25", "show"));
 			play.Do("wait 1");
 			Assert.Equal(1f, logo.color.a);
 			play.Do("wait 0.66");
@@ -52,17 +53,20 @@ public class JobTests
 	}
 
 	[Theory]
-	[InlineData("World1", "Game1", 5, 1.5f, 1.5f)]
-	[InlineData("World2", "Game2", 3, 2f, 1.5f)]
-	[InlineData("World3", "Game3", 2, 2f, 1.75f)]
-	public void Play_TheWorldPanel_ThenAWorldLoadsItsGameWithItsHenAndEggWeights(string world, string scene, int platinumWeight, float wingWidth, float faceWidth)
+	[InlineData("World1", 0f, "(0.5, 0) (0, 0) (0, 0)", "Game1", 5, 1.5f, 1.5f)]
+	[InlineData("World2", 0.5f, "(0, 0) (0.5, 0) (0, 0)", "Game2", 3, 2f, 1.5f)]
+	[InlineData("World3", 1f, "(0, 0) (0, 0) (0.5, 0)", "Game3", 2, 2f, 1.75f)]
+	public void Play_TheWorldPanel_ASwipeTurnsItsPage_ThenAWorldLoadsItsGameWithItsHenAndEggWeights(string world, float position, string page, string scene, int platinumWeight, float wingWidth, float faceWidth)
 	{
 		using(Play play = new Play())
 		{
 			play.Do("wait 2.5", "tap BtnPlay");
 			Assert.Contains("panel PanelGameWorld", play.Show());
 			Assert.Contains("no button BtnSettings in view", play.Do("tap BtnSettings"));
-			Assert.Equal(-102f, nextindicate.Instance.transform.position.x);
+			Assert.Contains("mesh GameWldIndicate (-102.0, -5.5, -2.0) uv (0.5, 0) (0, 0) (0, 0)", play.Show());
+			Assert.Contains("no list LBScroll in view", play.Do("swipe LBScroll 1"));
+			play.Do("swipe GameWorldScroll " + position);
+			Assert.Contains("mesh GameWldIndicate (-102.0, -5.5, -2.0) uv " + page, play.Show());
 			play.Do("tap " + world + "/BtnWorld", "wait 0.1");
 			Assert.Contains("scene " + scene, play.Show());
 			Assert.Equal(platinumWeight, Play.GC.EggWeightDictionary[2][0]);
