@@ -54,8 +54,9 @@ static class Program
 			int space = arg.LastIndexOf(' ');
 			if(space < 0 || !float.TryParse(arg.Substring(space + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out number))
 			{ Console.WriteLine("swipe takes a name and a position"); break; }
-			UIScrollList list = FindInView<UIScrollList>(arg.Substring(0, space).Trim());
-			if(list == null) { Console.WriteLine("no list " + arg.Substring(0, space).Trim() + " in view"); break; }
+			string name = arg.Substring(0, space).Trim();
+			UIScrollList list = FindInView<UIScrollList>(name);
+			if(list == null) { Console.WriteLine("no list " + name + " in view"); break; }
 			list.ScrollListTo(number);
 			Engine.Run(0.1f);
 			break;
