@@ -271,7 +271,7 @@ public class Fox : MonoBehaviour
 	
 	public void MoveCube( float speed )
 	{
-		if ((m_Position.x > m_XposMin)   &&   (m_Position.x < m_XposMax))
+		if ((m_Position.x > m_XposMin || speed > 0)   &&   (m_Position.x < m_XposMax || speed < 0))
 		{
 			rigidbody.drag = 1.0f;
 			rigidbody.AddForce(new Vector3(speed,0,0) * FoxSpeed * Time.deltaTime );

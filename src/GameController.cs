@@ -511,7 +511,7 @@ public class GameController : MonoBehaviour{
 			int[] weights = kvp.Value;
 			int eggTag = kvp.Key;
 
-			if(Time.realtimeSinceStartup < 10) {
+			if(Time.timeSinceLevelLoad < 10) {
 				eggDecisionWeights[k] = (long)weights[0];
 				k++;
 			} else {
@@ -554,7 +554,7 @@ public class GameController : MonoBehaviour{
 			return 1;
 		if(selector >= one && selector < two) 
 			return 3;
-		if(selector > two && selector < three) 
+		if(selector >= two && selector < three) 
 			return 4;
 		if(selector >= three && selector < four) 
 			return 0;

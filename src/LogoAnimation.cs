@@ -79,7 +79,7 @@ public class LogoAnimation : MonoBehaviour {
 		}
 		else
 		{
-			m_TempColor.a = (2.0f - m_TempTimer)* 5.0f;
+			m_TempColor.a = (2.0f - m_TempTimer)* 10.0f;
 		}
 		
 		gameObject.renderer.material.color = m_TempColor;

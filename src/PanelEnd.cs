@@ -412,6 +412,8 @@ public class PanelEnd : MonoBehaviour {
 
 		} else {
 			Debug.Log("True executed");
+			// Posted, so fetch the leaderboard with the new score
+			Facebook.instance.graphRequest("/" + m_GameContRef.FACEBOOK_APP_ID + "/scores", OnLeaderboardComplete);
 		}
 	}
 

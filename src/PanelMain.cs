@@ -279,6 +279,10 @@ public class PanelMain : MonoBehaviour
         {
             Facebook.instance.graphRequest("me", AfterMyFacebookDetailsAreReceived);
         }
+        else
+        {
+            Facebook.instance.graphRequest("/" + m_GameContRef.FACEBOOK_APP_ID + "/scores", OnLeaderboardComplete);
+        }
     }
 	
     private void FbReathorozationWithPublishPermissionFail(string error)

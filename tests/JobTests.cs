@@ -41,7 +41,7 @@ public class JobTests
 			Assert.Contains("mesh CompanyLogo (0.0, 0.0, 0.0) uv (0, 0) alpha 0.5", play.Do("wait 0.25", "show"));
 			play.Do("wait 1");
 			Assert.Equal(1f, logo.color.a);
-			play.Do("wait 0.66");
+			play.Do("wait 0.72");
 			Assert.InRange(logo.color.a, 0f, 0.5f);
 			Assert.Contains("scene Splash", play.Show());
 			string menu = play.Do("wait 0.2", "show");
@@ -93,6 +93,14 @@ public class JobTests
 			Assert.Equal(5, Play.GC.ReturnRuns());
 			Assert.Equal(1, Play.GC.ReturnChickenCount());
 			Assert.Contains("text RunsTxt: 005", play.Do("wait 1", "show"));
+		}
+		using(Play play = new Play())
+		{
+			Screen.width = 1024;	// a wider phone: its walls stand at 12, past the fox's limit of 10
+			play.Do("wait 2.5", "tap BtnPlay", "tap World1/BtnWorld", "tilt 1", "wait 3");
+			Assert.True(Fox.Instance.transform.position.x > 10);
+			play.Do("tilt -1", "wait 1");
+			Assert.True(Fox.Instance.transform.position.x < 10);
 		}
 	}
 
@@ -311,7 +319,9 @@ public class JobTests
 			PlayToTheEnd(play);
 			play.Do("wait 6", "tap BtnFbPost");
 			Assert.Contains("1\t" + Environment.UserName + "\t10", File.ReadAllText(Path.Combine(play.Data, "scores.txt")));
-			Assert.DoesNotContain("panel HighScorePanel", play.Show());
+			string shown = play.Show();
+			Assert.DoesNotContain("panel HighScorePanel", shown);
+			Assert.Contains("text Lb_FrndName: " + Environment.UserName.Split(' ')[0] + " (me)\ntext Lb_FrndScore: 10", shown);
 		}
 		using(Play play = Play.Game("World1", null, "1\tTom Glum\t900"))
 		{

@@ -52,7 +52,7 @@ public class RuleTests
 				int tag = (int)pick.Invoke(GC, null);
 				if(tag >= 0) count[tag]++;
 			}
-			Assert.True(Time.realtimeSinceStartup < 10);
+			Assert.True(Time.timeSinceLevelLoad < 10);
 			// World1's weights[0]: explosive 40, gold 20, wicked 20, normal 15, platinum 5 (of a selector to 10500).
 			Assert.InRange(count[3], 4000 * 40 / 105 - 100, 4000 * 40 / 105 + 100);
 			Assert.InRange(count[2], 4000 * 5 / 105 - 40, 4000 * 5 / 105 + 40);

@@ -62,6 +62,7 @@ namespace UnityEngine
 				if(go.InScene && ReferenceEquals(go.transform.m_Parent, null) && !go.m_Kept) DestroyNow(go);
 			Application.loadedLevel = level;
 			Application.loadedLevelName = name;
+			Time.levelLoadTime = Time.time;
 			s_Building = true;
 			try { s_Scenes[level].build(); }
 			finally { s_Building = false; }

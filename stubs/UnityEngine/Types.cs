@@ -108,6 +108,8 @@ namespace UnityEngine
 		public static float fixedDeltaTime { get { return 0.02f; } }
 		public static float timeScale = 1f;
 		public static float realtimeSinceStartup { get; internal set; }
+		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
+		internal static float levelLoadTime;
 	}
 
 	public enum KeyCode { Escape = 27 }
