@@ -252,38 +252,38 @@ public class GameController : MonoBehaviour{
 			StartCoroutine("StartEggLaying");
 		}
 
-		UIAudioController m_UIAudioContRef = GameObject.FindWithTag("UIAudio").GetComponent<UIAudioController>();
+		UIAudioController uiAudioContRef = GameObject.FindWithTag("UIAudio").GetComponent<UIAudioController>();
 
 		if(UmbrellaCount>0) { 
 			m_UmbrellaObj = (GameObject)Instantiate(UmbrellaPrefab);
-			UIButton m_UmbrellaBtn = m_UmbrellaObj.transform.FindChild("UmbBtn").gameObject.GetComponent<UIButton>();
-			m_UmbrellaBtn.soundOnClick = m_UIAudioContRef.BtnClickSound;
+			UIButton umbrellaBtn = m_UmbrellaObj.transform.FindChild("UmbBtn").gameObject.GetComponent<UIButton>();
+			umbrellaBtn.soundOnClick = uiAudioContRef.BtnClickSound;
 			m_UmbCntTxt = m_UmbrellaObj.transform.FindChild("UmbCntTxt").gameObject.GetComponent<SpriteText>();
 			m_UmbCntTxt.Text = UmbrellaCount+""; 
-			m_UmbrellaBtn.SetValueChangedDelegate(OnUmbrellaBtnSelected);
+			umbrellaBtn.SetValueChangedDelegate(OnUmbrellaBtnSelected);
 		}
 
 		if(BucketCount > 0) { 
 			m_BucketObj = (GameObject)Instantiate(BucketPrefab);
-			UIButton m_BucketBtn = m_BucketObj.transform.FindChild("BukBtn").gameObject.GetComponent<UIButton>();
-			m_BucketBtn.soundOnClick = m_UIAudioContRef.BtnClickSound;
+			UIButton bucketBtn = m_BucketObj.transform.FindChild("BukBtn").gameObject.GetComponent<UIButton>();
+			bucketBtn.soundOnClick = uiAudioContRef.BtnClickSound;
 			m_BktCntTxt = m_BucketObj.transform.FindChild("BukCntTxt").gameObject.GetComponent<SpriteText>();
 			m_BktCntTxt.Text = BucketCount+"";
-			m_BucketBtn.SetValueChangedDelegate(OnBucketBtnSelected);
+			bucketBtn.SetValueChangedDelegate(OnBucketBtnSelected);
  		}
 		InvokeRepeating("UpdateRunsDisplay",0.1f,0.1f);
 	}
 
 	IEnumerator SetFinalAnimationAndScore() {
-		int m_wldId = 0;
+		int worldId = 0;
 		if(m_PreviousLoadedLevel == 2) {
-			m_wldId = 1;
+			worldId = 1;
 		} else if(m_PreviousLoadedLevel == 3) {
-			m_wldId = 2;
+			worldId = 2;
 		} else {
-			m_wldId = 0;
+			worldId = 0;
 		}
-		finAnimation.GetInstance.setWorldID(m_wldId);
+		finAnimation.GetInstance.setWorldID(worldId);
 
 		if(m_Runs == 0) {
 			finAnimation.GetInstance.setAnimationID(-1);
@@ -608,27 +608,27 @@ public class GameController : MonoBehaviour{
 			m_TimerObjs[0].SetActive(true);
 		}
 
-		int m_FrozenTime = BoostUtil.GetFreezeTime(FoxFrozenLevel)/10;
-		m_TimerValTxts[0].Text = m_FrozenTime+"S";
+		int frozenTime = BoostUtil.GetFreezeTime(FoxFrozenLevel)/10;
+		m_TimerValTxts[0].Text = frozenTime+"S";
 
-		while(m_FrozenTime>0 && IsFoxFreezed) {
+		while(frozenTime>0 && IsFoxFreezed) {
 			yield return new WaitForSeconds(1);
-			m_FrozenTime--;
-			m_TimerValTxts[0].Text = m_FrozenTime+"S";
+			frozenTime--;
+			m_TimerValTxts[0].Text = frozenTime+"S";
 		}
 		m_TimerObjs[0].SetActive(false);
 	}
 
-	private void SetEggWeightDictionary(int kokkaBarWorld) {
+	private void SetEggWeightDictionary(int loadedLevel) {
 		int[] zero, one, two, three, four;
 
-		if(kokkaBarWorld == 2) {
+		if(loadedLevel == 2) {
 			zero = new int[] {  5,  11,  30,  10,  65 };
 			one = new int[] {  20,   6,  23,   2,   9 };
 			two = new int[] {  40,  30,  20,  11,   8 };
 			three = new int[] {  20,  11,   7,  43,   8 };
 			four = new int[] {  15,  42,  20,  37,  10 };
-		} else if(kokkaBarWorld == 4) {
+		} else if(loadedLevel == 4) {
 			zero = new int[] {  2,  16,  16,  28,  33 };
 			one = new int[] {  30,   5,  28,   2,  10 };
 			two = new int[] {  40,  21,  23,  10,  19 };
@@ -698,25 +698,25 @@ public class GameController : MonoBehaviour{
 
 	IEnumerator IncrementFinalRuns() {
 		if(m_ChickenCount > 0) {
-			int m_CurrentChickenCount = m_ChickenCount*3;
-			int m_RunsIncrementTime = 0;
-			int m_TempRuns  = 0;
-			int loopLlimit = 10;
-			int incrementVal = m_CurrentChickenCount/10;
+			int currentChickenCount = m_ChickenCount*3;
+			int runsIncrementTime = 0;
+			int tempRuns  = 0;
+			int loopLimit = 10;
+			int incrementVal = currentChickenCount/10;
 
 			if(EffectSoundOn == 0) {
 				finAnimation.GetInstance.audio.Play();
 			}
 
-			if(m_CurrentChickenCount < 10) {
-				loopLlimit = m_CurrentChickenCount;
+			if(currentChickenCount < 10) {
+				loopLimit = currentChickenCount;
 				incrementVal = 1;
 			}
 
-			while(m_RunsIncrementTime < loopLlimit) {
-				m_RunsIncrementTime++;
-				m_TempRuns = m_TempRuns + incrementVal;
-				m_FinalPerDolCntTxt.Text = "x  "+(PersistantGoldCount-m_CurrentChickenCount+m_TempRuns);
+			while(runsIncrementTime < loopLimit) {
+				runsIncrementTime++;
+				tempRuns = tempRuns + incrementVal;
+				m_FinalPerDolCntTxt.Text = "x  "+(PersistantGoldCount-currentChickenCount+tempRuns);
 				yield return new WaitForSeconds(0.2f);
 			}
 
@@ -803,22 +803,22 @@ public class GameController : MonoBehaviour{
 
 	IEnumerator IncrementFinalChickenCount() {
 		
-		int m_CurrentChickenCount = m_ChickenCount;
-		int m_ChickenIncrementTime = 0;
-		int m_TempChickenCount = 0;
+		int currentChickenCount = m_ChickenCount;
+		int chickenIncrementTime = 0;
+		int tempChickenCount = 0;
 
 		int loopLimit = 10;
-		int incrementVal = m_CurrentChickenCount/10;
+		int incrementVal = currentChickenCount/10;
 
-		if(m_CurrentChickenCount<10) {
-			loopLimit = m_CurrentChickenCount;
+		if(currentChickenCount<10) {
+			loopLimit = currentChickenCount;
 			incrementVal = 1;
 		}
 
-		while(m_ChickenIncrementTime<loopLimit) {
-			m_ChickenIncrementTime++;
-			m_TempChickenCount += incrementVal;
-			SetFinalChickenCountDisplay(m_ChickenCount-m_TempChickenCount);
+		while(chickenIncrementTime<loopLimit) {
+			chickenIncrementTime++;
+			tempChickenCount += incrementVal;
+			SetFinalChickenCountDisplay(m_ChickenCount-tempChickenCount);
 			yield return new WaitForSeconds(0.1f);
 		}
 
@@ -842,13 +842,13 @@ public class GameController : MonoBehaviour{
 		}
 
 		m_ScoreRateTxt.Text = BoostUtil.GetScoreMultiplyRate(ScoreMultiplyRateLevel)+"X";
-		int m_ScoreMulTime = (int)BoostUtil.GetScoreMultiplyingTime(ScoreMultiplyLevel);
-		m_TimerValTxts[1].Text = m_ScoreMulTime+"S";
+		int scoreMulTime = (int)BoostUtil.GetScoreMultiplyingTime(ScoreMultiplyLevel);
+		m_TimerValTxts[1].Text = scoreMulTime+"S";
 
-		while(m_ScoreMulTime>0 && ShouldMultiply) {
+		while(scoreMulTime>0 && ShouldMultiply) {
 			yield return new WaitForSeconds(1);
-			m_ScoreMulTime--;
-			m_TimerValTxts[1].Text = m_ScoreMulTime+"S";
+			scoreMulTime--;
+			m_TimerValTxts[1].Text = scoreMulTime+"S";
 		}
 		ShouldMultiply = false;
 		m_TimerObjs[1].SetActive(false);

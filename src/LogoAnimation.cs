@@ -18,11 +18,11 @@ public class LogoAnimation : MonoBehaviour {
 	void Awake () 
 	{
 		// Mesh Part ...
-		MeshFilter m_MeshFilter = (MeshFilter)GetComponent(typeof(MeshFilter));
-		MeshRenderer m_MeshRenderer = (MeshRenderer)GetComponent(typeof(MeshRenderer));
-		m_MeshRenderer.renderer.material = SpriteSheet;
+		MeshFilter meshFilter = (MeshFilter)GetComponent(typeof(MeshFilter));
+		MeshRenderer meshRenderer = (MeshRenderer)GetComponent(typeof(MeshRenderer));
+		meshRenderer.renderer.material = SpriteSheet;
 		
-		Mesh m_Mesh = m_MeshFilter.mesh;
+		Mesh mesh = meshFilter.mesh;
 		
 		Vector3[] Vertices = new Vector3[4];
 		
@@ -31,7 +31,7 @@ public class LogoAnimation : MonoBehaviour {
 		Vertices[2] = new Vector3(-2.5f,  2.5f, 0.0f);
 		Vertices[3] = new Vector3( 2.5f,  2.5f, 0.0f);
 		
-		m_Mesh.vertices = Vertices;
+		mesh.vertices = Vertices;
 		
 		int[] Triangles = new int[6];
 		
@@ -42,7 +42,7 @@ public class LogoAnimation : MonoBehaviour {
 		Triangles[4] = 3;
 		Triangles[5] = 1;
 		
-		m_Mesh.triangles = Triangles;
+		mesh.triangles = Triangles;
 		
 		Vector3[] Normals = new Vector3[4];
 		
@@ -51,7 +51,7 @@ public class LogoAnimation : MonoBehaviour {
 		Normals[2] = -Vector3.forward;
 		Normals[3] = -Vector3.forward;
 		
-		m_Mesh.normals = Normals;
+		mesh.normals = Normals;
 		
 		Vector2[] Uv = new Vector2[4];
 		Uv[0] = new Vector2(0.0f, 0.0f);
@@ -59,7 +59,7 @@ public class LogoAnimation : MonoBehaviour {
 		Uv[2] = new Vector2(0.0f, 1.0f);
 		Uv[3] = new Vector2(1.0f, 1.0f);
 		
-		m_Mesh.uv = Uv;
+		mesh.uv = Uv;
 		
 		m_TempColor = SpriteSheet.color;
 		

@@ -192,9 +192,9 @@ public class PanelEnd : MonoBehaviour {
 	}
 	
 	private void OnSelectReplayBtn() {
-		int pCast	= m_GameContRef.ReturnPreviousLoadedLevel();
+		int pLevel	= m_GameContRef.ReturnPreviousLoadedLevel();
 		string pStr = "Menu";
-		switch(pCast) {
+		switch(pLevel) {
 			case 2:
 				pStr 	= "Game1";
 				break;
@@ -288,14 +288,14 @@ public class PanelEnd : MonoBehaviour {
 		leaderboardCount = 0;
 		for(int i = 0; i < scoresList.Count; i++) {
 			var row = scoresList[i] as Dictionary<string, object>;
-			var score = row["user"] as Dictionary<string, object>;
+			var user = row["user"] as Dictionary<string, object>;
 			
 			double scr = (double)row["score"];
 			if(scr <= 0)
 				continue;
 			
-			string id = score["id"] as string;
-			string name = score["name"] as string;
+			string id = user["id"] as string;
+			string name = user["name"] as string;
 			
 			name = name.Split(' ')[0];
 			if(m_GameContRef.ReturnMyFaceBookDetails()[0] == id) {

@@ -53,10 +53,10 @@ public class PanelGameWorlds : MonoBehaviour {
 	}
 	
 	private void OnSelectWorldBtn(IUIObject uiObj) {
-		int pCast = (int)((IEZDragDrop)uiObj).Data;
-		if(pCast == 1) {
+		int pWorld = (int)((IEZDragDrop)uiObj).Data;
+		if(pWorld == 1) {
 			m_GameContRef.ChangeScenes("Game1");
-		} else if (pCast == 2) {
+		} else if (pWorld == 2) {
 			m_GameContRef.ChangeScenes("Game2");
 		} else {
 			m_GameContRef.ChangeScenes("Game3");

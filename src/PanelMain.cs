@@ -86,10 +86,10 @@ public class PanelMain : MonoBehaviour
                     m_BtnPlay.methodToInvoke = "OnSelectBtnPlay";
                     m_BtnPlay.soundOnClick = m_UIAudioContRef.BtnClickSound;
 
-                    UIButton tempUpgrdeBtn = go.transform.FindChild("TutBtn").gameObject.GetComponent<UIButton>();
-                    tempUpgrdeBtn.scriptWithMethodToInvoke = this;
-                    tempUpgrdeBtn.methodToInvoke = "OnSelectTuteButton";
-                    tempUpgrdeBtn.soundOnClick = m_UIAudioContRef.BtnClickSound;
+                    UIButton tempTutBtn = go.transform.FindChild("TutBtn").gameObject.GetComponent<UIButton>();
+                    tempTutBtn.scriptWithMethodToInvoke = this;
+                    tempTutBtn.methodToInvoke = "OnSelectTuteButton";
+                    tempTutBtn.soundOnClick = m_UIAudioContRef.BtnClickSound;
                     break;
                 case "BtnBack":
                     m_BtnBack = go.GetComponent<UIButton>();
@@ -246,10 +246,10 @@ public class PanelMain : MonoBehaviour
         }
 
         var dict = result as Dictionary<string, object>;
-        string imageUrl = dict["name"] + string.Empty;
+        string myfbName = dict["name"] + string.Empty;
         string myfbId = dict["id"] + string.Empty;
 
-        m_GameContRef.SetMyFaceBookDetails(myfbId, imageUrl);
+        m_GameContRef.SetMyFaceBookDetails(myfbId, myfbName);
 
         string leaderboardQuery = "/" + m_GameContRef.FACEBOOK_APP_ID + "/scores";
         Facebook.instance.graphRequest(leaderboardQuery, OnLeaderboardComplete);
