@@ -50,11 +50,11 @@ public class FPSText : MonoBehaviour  {
             m_Frames++;
             //will calculated FPS for every 0.5 seconds. 
             if(m_TimeLeft <= 0.0f){
-                float fps = m_Accum/(float)m_Frames;
+                float fps = m_Accum/m_Frames;
                 string format = string.Format("{0:F2}",fps);
                 guiText.text = format;
 
-                SetTextColor((float)fps);
+                SetTextColor(fps);
 
                 m_TimeLeft = UpdateInterval;
                 m_Accum = 0.0f;

@@ -512,26 +512,26 @@ public class GameController : MonoBehaviour{
 			int eggTag = kvp.Key;
 
 			if(Time.timeSinceLevelLoad < 10) {
-				eggDecisionWeights[k] = (long)weights[0];
+				eggDecisionWeights[k] = weights[0];
 				k++;
 			} else {
 				if(m_Lives <2) {
-					eggDecisionWeights[k] *= (long)weights[4];
+					eggDecisionWeights[k] *= weights[4];
 				}
 				if(m_Runs>m_DefalutHighScore) {
-					eggDecisionWeights[k] *= (long)weights[1];
+					eggDecisionWeights[k] *= weights[1];
 				}
 				if(m_HenObjTransform.position.x-m_FoxObjTransform.position.x < m_CameraScreenLimit && m_HenObjTransform.position.x-m_FoxObjTransform.position.x > -1*m_CameraScreenLimit) {
-					eggDecisionWeights[k] *= (long)weights[3];
+					eggDecisionWeights[k] *= weights[3];
 				} else {
-					eggDecisionWeights[k] *= (long)weights[2];
+					eggDecisionWeights[k] *= weights[2];
 				}
 				if(m_PrevDroppedEggTag == eggTag) {
-					eggDecisionWeights[k] *= (long) 12;
+					eggDecisionWeights[k] *= 12;
 				} else if(m_PrevDroppedEggTag != eggTag) {
-					eggDecisionWeights[k] *= (long) 22;
+					eggDecisionWeights[k] *= 22;
 				}
-				eggDecisionWeights[k] *= (long) weights[0];
+				eggDecisionWeights[k] *= weights[0];
 				k++;
 			}
 		}
@@ -542,11 +542,11 @@ public class GameController : MonoBehaviour{
 
 		int selector = UnityEngine.Random.Range(0, 10500);
 
-		int zero = (int)(((eggDecisionWeights[0]) * (long)10000) / sumOfAllWeights);
-		int one = (int) zero + (int)(((eggDecisionWeights[1]) * (long)10000) / sumOfAllWeights);
-		int two = (int) one + (int)(((eggDecisionWeights[2]) * (long)10000) / sumOfAllWeights);
-		int three = (int) two + (int)(((eggDecisionWeights[3]) * (long)10000) / sumOfAllWeights);
-		int four = (int) three + (int)(((eggDecisionWeights[4]) * (long)10000) / sumOfAllWeights);
+		int zero = (int)((eggDecisionWeights[0] * 10000) / sumOfAllWeights);
+		int one = zero + (int)((eggDecisionWeights[1] * 10000) / sumOfAllWeights);
+		int two = one + (int)((eggDecisionWeights[2] * 10000) / sumOfAllWeights);
+		int three = two + (int)((eggDecisionWeights[3] * 10000) / sumOfAllWeights);
+		int four = three + (int)((eggDecisionWeights[4] * 10000) / sumOfAllWeights);
 
 		if(selector >= 0 && selector < zero) 
 			return 2;

@@ -406,7 +406,7 @@ public class Hen : MonoBehaviour {
 		float height = Screen.height/10;
 		float width = Screen.width / height;
 		
-		float max_lim = (int) Mathf.RoundToInt(width/2);
+		float max_lim = Mathf.RoundToInt(width/2);
 		
 		return (max_lim - 2);
 	}

@@ -26,7 +26,7 @@ public class LeftLimit : MonoBehaviour {
 		float height = Screen.height/10;
 		float width = Screen.width / height;
 		
-		int max_lim = (int) Mathf.RoundToInt(width/2);
+		int max_lim = Mathf.RoundToInt(width/2);
 		
 		return -1 * (max_lim + 1);
 	}

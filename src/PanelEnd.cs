@@ -275,9 +275,7 @@ public class PanelEnd : MonoBehaviour {
 
 		var resultDict = result as Dictionary<string, object>;
 		
-		object scoresh = resultDict["data"];
-		
-		var scoresList = scoresh as IList;
+		var scoresList = resultDict["data"] as IList;
 		ClearLBLists();
 
 
@@ -301,9 +299,6 @@ public class PanelEnd : MonoBehaviour {
 			if(m_GameContRef.ReturnMyFaceBookDetails()[0] == id) {
 				name += " (me)";
 			}
-
-			string picUrl = "http://graph.facebook.com/" + id + "/picture";
-			
 
 
 			m_GameContRef.UserListNames.Add(name);
