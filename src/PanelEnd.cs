@@ -399,17 +399,13 @@ public class PanelEnd : MonoBehaviour {
 	// Post-LeaderBoard Data:: ==============================
 	
 	private void PostScoreComplete( bool postedScore ) {
-		if(!postedScore) {
-			// Wasn't a high score, so just fetch leaderboard info
-			string path = "/" + m_GameContRef.FACEBOOK_APP_ID + "/scores";
-
-			Facebook.instance.graphRequest(path, OnLeaderboardComplete);
-
-		} else {
+		if(postedScore) {
 			Debug.Log("True executed");
-			// Posted, so fetch the leaderboard with the new score
-			Facebook.instance.graphRequest("/" + m_GameContRef.FACEBOOK_APP_ID + "/scores", OnLeaderboardComplete);
 		}
+		// Posted or not (it wasn't a high score), fetch the leaderboard info
+		string path = "/" + m_GameContRef.FACEBOOK_APP_ID + "/scores";
+
+		Facebook.instance.graphRequest(path, OnLeaderboardComplete);
 	}
 
 	#endregion
